@@ -1,0 +1,10 @@
+namespace Com.DortaLio.Bus.Web.Controllers
+{
+    public class HomeController : System.Web.Mvc.Controller
+    {
+        public System.Web.Mvc.ActionResult Index()
+        {
+            return File("/wwwroot/index.html", "text/html");
+        }
+    }
+}
