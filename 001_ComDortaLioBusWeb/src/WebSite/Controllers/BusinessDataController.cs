@@ -8,7 +8,6 @@ using Com.DortaLio.Bus.Common;
 using Com.DortaLio.Bus.Domain;
 using System.Linq;
 using Com.DortaLio.Bus.Models.Busiquery;
-using Com.DortaLio.Bus.Models.Enterpriseconfiguration;
 namespace Com.DortaLio.Bus.Web.Controllers
 {
     [RoutePrefix("api/BusinessData")]

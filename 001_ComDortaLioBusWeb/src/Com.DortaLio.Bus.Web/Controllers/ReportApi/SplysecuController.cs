@@ -1,6 +1,5 @@
 using Com.DortaLio.Bus.Common;
 using Com.DortaLio.Bus.Domain;
-using Com.DortaLio.Bus.Domain.Entity;
 using Com.DortaLio.Bus.Domain.Reports;
 using Com.DortaLio.Bus.Models;
 using System;

@@ -4,7 +4,7 @@ namespace Com.DortaLio.Bus.Web.Controllers
     {
         public System.Web.Mvc.ActionResult Index()
         {
-            return File("/wwwroot/index.html", "text/html");
+            return File(Server.MapPath("/wwwroot/index.html"), "text/html");
         }
     }
 }

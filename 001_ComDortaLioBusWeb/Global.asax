@@ -1,0 +1,1 @@
+<%@ Application Inherits="Com.DortaLio.Bus.Web.MvcApplication" Language="C#" %>

@@ -1,0 +1,9 @@
+namespace Com.DortaLio.Bus.Domain
+{
+    public enum ParamType
+    {
+        STRING,
+        INT,
+        Paging,
+    }
+}
