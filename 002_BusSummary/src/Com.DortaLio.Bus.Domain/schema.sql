@@ -17,3 +17,60 @@ create table rpt_busstationlist (
     yearmonth text, area_code text, org_group_id text, orgname text,
     stacount numeric, harbcount numeric, hangecount numeric, shelcount numeric, eleccount numeric
 );
+
+-- Policy promotion
+create table rpt_routecardanalyze (
+    query_date date, area_code text, org_group_id text, orgname text,
+    route_id text, routename text, lestation text, arstation text, first_last_flag text,
+    letime text, artime text, carnumber text, bus_length text, cardcount numeric
+);
+create table rpt_passflow (
+    query_date date, area_code text, org_group_id text, org_group text,
+    route_id text, route_name text, station_no text, station_name text,
+    holiday_flag text, time_section text, flow_count numeric
+);
+create table rpt_saleanalyze (
+    query_date date, area_code text, org_group_id text, orgname text,
+    preamount numeric, operamount numeric, precount numeric, flowcount numeric
+);
+
+-- Macro (CIA): TAG 1 and TAG 2 rows per company and business date
+create table rpt_cia_bus_inst (
+    tag int, area_code text, org_group text, business_date date,
+    route_count int, subroute_count int, route_length int, site_count int,
+    station_count int, emp_count int, driver_count int
+);
+create table rpt_cia_bus_invest (
+    tag int, area_code text, org_group text, business_date date,
+    owned_qty int, actual_op_qty int, op_qty int, standard_qty int, air_cond_scale numeric,
+    invest_qty_util_ratio numeric, invest_mil_util_ratio numeric, invest_time_util_ratio numeric
+);
+create table rpt_cia_sve_quty (
+    tag int, area_code text, org_group text, business_date date,
+    first_last_punct_rate numeric, train_punct_rate numeric,
+    shift_fulfilled_rate numeric, depa_inte_fulfilled_rate numeric
+);
+create table rpt_cia_cap_invest (
+    tag int, area_code text, org_group text, business_date date,
+    depa_freq int, op_mil numeric, op_hours numeric
+);
+create table rpt_cia_bus_income (
+    tag int, area_code text, org_group text, business_date date,
+    coin_income numeric, ic_income numeric, op_income numeric, dis_amount numeric,
+    ths_income numeric, sgl_avg_income numeric, coin_pt int, ic_pt int, psg_flow_pt int,
+    dis_pt int, ths_trfc_volume numeric, sgl_avg_trfc_volume numeric
+);
+
+-- Supply security
+create table rpt_stdcoeffby10th (
+    query_year text, area_code text, org_group text, population_type text,
+    std_count numeric, population_number numeric, std_count_by_10thousand numeric
+);
+create table rpt_netinvest (
+    yearmonth text, area_code text, org_group text, routenet_length numeric, route_length numeric,
+    route_count int, route_repeat_ratio text, routenet_density int, route_density int
+);
+create table rpt_piorfacility (
+    yearmonth text, area_code text, org_group_id text, org_group text, area_type text,
+    bus_lan_length numeric, priority_junction_count numeric
+);

@@ -81,7 +81,7 @@ namespace Com.DortaLio.Bus.Web.Controllers
             startdate = startdate.Date;
             enddate = enddate.Date;
             reportcarryData.Add(new Parameter(":p_start_date", startdate, "QUERY_DATE >= :p_start_date"));
-            reportcarryData.Add(new Parameter(":p_end_date", enddate, "QUERY_DATE < =:p_end_date"));
+            reportcarryData.Add(new Parameter(":p_end_date", enddate, "QUERY_DATE <=:p_end_date"));
             var list = reportcarryData.Query<Saleanalyzedata>();
             List<string> rows = list.Select(m => m.orgname).Distinct().ToList();
             List<SaleanalyzedataModel> resultlist = new List<SaleanalyzedataModel>();

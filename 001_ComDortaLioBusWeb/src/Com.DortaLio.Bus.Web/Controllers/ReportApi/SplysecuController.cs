@@ -131,8 +131,8 @@ namespace Com.DortaLio.Bus.Web.Controllers
         {
             ReportSplysecuPiorfacility report = new ReportSplysecuPiorfacility();
 
-            string startstr = start.ToString("yyyy-MM");
-            string endstr = end.ToString("yyyy-MM");
+            string startstr = start.ToString("yyyyMM");
+            string endstr = end.ToString("yyyyMM");
             if (!areaCode.IsNullOrEmpty())
                 report.Add(new Parameter(":p_area_code", areaCode, "area_code = :p_area_code"));
 

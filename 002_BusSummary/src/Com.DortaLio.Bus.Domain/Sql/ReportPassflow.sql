@@ -1,0 +1,2 @@
+select * from rpt_passflow
+order by route_id, station_no, time_section
