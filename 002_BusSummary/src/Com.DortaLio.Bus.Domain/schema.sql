@@ -74,3 +74,59 @@ create table rpt_piorfacility (
     yearmonth text, area_code text, org_group_id text, org_group text, area_type text,
     bus_lan_length numeric, priority_junction_count numeric
 );
+
+-- Service quality
+create table rpt_flontime (
+    fl_date date, area_code text, org_group_id text, org_group text,
+    route_grade text, route_id text, route_name text,
+    first_run_count numeric, frun_ontime_count numeric, frun_ontime_ratio numeric,
+    last_run_count numeric, lrun_ontime_count numeric, lrun_ontime_ratio numeric
+);
+create table rpt_depcls (
+    run_date date, area_code text, org_group_id text, org_group text, depcls_type text,
+    start_time text, end_time text, route_count int, business_date date
+);
+create table rpt_depinterval (
+    run_date date, area_code text, org_group_id text, orggroup text, route_id text, route_grade text,
+    working_day_flag text, depintervalfailed int, totaldeptimes int, passflag text
+);
+create table rpt_cls_rationality (
+    run_date date, area_code text, org_group_id text, orggroup text, route_id text,
+    routelength text, avgcount numeric, rationality text
+);
+create table rpt_depontime (
+    run_date timestamp, org_group_id text, orggroup text,
+    morningmcount numeric, morningmontimecount numeric, morningmontimeratio numeric,
+    morninghcount numeric, morninghontimecount numeric, morninghontimeratio numeric,
+    noonmcount numeric, noonmontimecount numeric, noonmontimeratio numeric,
+    afternoonmcount numeric, afternoonmontimecount numeric, afternoonmontimeratio numeric,
+    afternoonhcount numeric, afternoonhontimecount numeric, afternoonhontimeratio numeric
+);
+create table rpt_avg_interval (
+    run_date date, area_code text, org_group_id text, orggroup text, route_id text,
+    time_section text, run_direction text, dispatchinterval numeric
+);
+
+-- Supply support
+create table rpt_transcapability (
+    oper_date date, area_code text, org_group_id text, orgname text, peakhour boolean,
+    seqcount numeric, runmiles numeric, loadpassengercapability numeric,
+    loadpassengerperbus numeric, loadpassengerpermile numeric
+);
+create table rpt_utilization (
+    oper_date date, area_code text, org_group_id text, parentorgname text,
+    servingbuscount numeric, allbuscount numeric, utilizationrate numeric
+);
+create table rpt_routeinvest (
+    yearmonth text, area_code text, org_group_id text, orggroup text,
+    routecount int, routemiles numeric, schedulerates numeric
+);
+create table rpt_caranalyze (
+    yearmonth text, area_code text, org_group_id text, parentorgname text,
+    owncount numeric, stdcount numeric, advancount numeric, aircount numeric, lowcount numeric,
+    gascount numeric, diecount numeric, cngcount numeric, mixcount numeric
+);
+create table rpt_capaanalyze (
+    oper_date date, time_section text, route_id text, routename text, area_code text,
+    org_group_id text, orgname text, opercap numeric, passflow numeric, ratio numeric
+);
