@@ -130,3 +130,82 @@ create table rpt_capaanalyze (
     oper_date date, time_section text, route_id text, routename text, area_code text,
     org_group_id text, orgname text, opercap numeric, passflow numeric, ratio numeric
 );
+
+-- Business data: code lists whose names differ from the values stored
+create table rpt_code (code_type text, codesequence text, codename text, codevalue text);
+
+-- Business data: enterprises, staff, routes, buses
+create table rpt_enterprise (
+    org_id text, org_name text, parent_org_id text, parent_org_name text, area_code text,
+    region_area text, linkman text, principal text, address text, telephone text, fax text, post text,
+    register_date date, org_grade numeric, emp_count numeric, bus_count numeric, route_count numeric,
+    site_count numeric, driver_count numeric
+);
+create table rpt_staff (
+    emp_id text, emp_name text, sex text, position_type text, parent_org_id text, area_code text,
+    route_id text, company text, certificatenumber text, joinedtime date, lisencetype text,
+    designation text, iccard text, driveexperience numeric
+);
+create table rpt_route (
+    route_id text, sub_route_id text, route_name text, area_code text, org_id text, parent_org_id text,
+    route_type text, route_grade text, isactive text, is_end_with_alphabet text, is_suburban text,
+    orgname text, orggroupname text, linkman text, buscount numeric, begindate date, enddate date,
+    routelength text
+);
+create table rpt_route_terminal (
+    route_id text, sn text, segmentname text, firststationname text, laststationname text, isactive text
+);
+create table rpt_route_segment (
+    sub_route_name text, route_id text, area_code text, segmentname text, singleserialid text,
+    dualserialid text, stationserialnumber numeric, stationnumber text, stationname text,
+    stationtype text, haseleboard text, hasbusshelter text, isharborshaped text,
+    stationlength text, regionarea text, longitude text, latitude text
+);
+create table rpt_route_peak (
+    route_id text, id numeric, name text, weekstart text, weekend text, starttime text, endtime text,
+    departureinterval numeric, turnaroundtime numeric
+);
+create table rpt_route_speedlimit (
+    route_id text, sn text, effectivedate date, expiredate date, startsection text, endsection text,
+    begintime text, endtime text, maxlimitspeed text, minlimitspeed text
+);
+create table rpt_bus (
+    bus_id text, card_id text, bus_self_id text, area_code text, org_id text, parent_org_id text,
+    route_id text, is_active text, bus_status text, oil_type text, use_date date, buydate date,
+    useyears numeric, bustype text, buslength numeric, standardcoefficient text, seatcount numeric,
+    standcount numeric, approvedcount numeric, busgrade text, bodylightled text, airconditioned text,
+    headlightled text, lowfloor text, icenabled text, busmachinenumber text
+);
+
+-- Business data: sites, stations, plans, arrivals, route operation, dispatch
+create table rpt_site (
+    site_id text, org_id text, site_name text, site_type text, route_name text, area_code text,
+    region_area text, longitude double precision, latitude double precision, cctv text, site_from text,
+    site_used_for text, site_square text, site_volume text
+);
+create table rpt_busiquery_station (
+    station_id text, station_name text, routes text, area_code text, org_id text,
+    electronicboard text, shelter text, harborshaped text, length numeric,
+    longitude numeric, latitude numeric
+);
+create table rpt_plan (
+    parent_org_id text, org_id text, orggroup text, route_id text, plan_name text,
+    start_time text, end_time text, classnumber int, classtype text, trainnumber numeric,
+    fststation text, lststation text, operationmileage numeric, operationtime int
+);
+create table rpt_arrlft (
+    run_date date, area_code text, org_group_id text, orgname text, route_id text,
+    bus_self_id text, busid text, bus_card text, station_id text, station_name text,
+    arrlft_flag text, ismanulopt text, isappend text, actime timestamp, retime timestamp
+);
+create table rpt_routeinfo (
+    op_date date, area_code text, org_group_id text, orgname text, route_id text, routename text,
+    plancount numeric, actcount numeric, buscount numeric, opmile numeric, passflows numeric,
+    firsttime timestamp, lasttime timestamp, flratio numeric, routeratio numeric, opqty numeric
+);
+create table rpt_dispatch (
+    run_date date, business_date date, area_code text, org_group_id text, orggroup text,
+    route_id text, bussid text, busid text, buscard text, shifttype text, drivername text,
+    leavestation text, arrivestation text, actual_leavetime timestamp, actualarrivetime timestamp,
+    actualopmiles numeric
+);

@@ -441,7 +441,7 @@ namespace Com.DortaLio.Bus.Web.Controllers
             {
                 report.Add(new Parameter(":searchchar", String.Format("{0}", searchchar), "STATION_NAME like :searchchar", ParamType.STRING));
             }
-            var models = report.Query<StaffData>();
+            var models = report.Query<StationData>();
             models = models.ToList();
             return Json(models);
         }

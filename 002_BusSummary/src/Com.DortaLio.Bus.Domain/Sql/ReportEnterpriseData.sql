@@ -1,0 +1,2 @@
+select * from rpt_enterprise
+order by org_id

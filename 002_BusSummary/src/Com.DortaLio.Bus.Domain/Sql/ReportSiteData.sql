@@ -1,0 +1,2 @@
+select * from rpt_site
+order by site_id

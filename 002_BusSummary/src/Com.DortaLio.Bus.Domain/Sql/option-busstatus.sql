@@ -1,0 +1,1 @@
+select * from rpt_code where code_type = 'busstatus' order by codesequence

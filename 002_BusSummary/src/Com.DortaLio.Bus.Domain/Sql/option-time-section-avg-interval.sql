@@ -1,0 +1,3 @@
+select distinct time_section as CodeSequence, time_section as CodeName, time_section as CodeValue
+from rpt_avg_interval
+order by time_section

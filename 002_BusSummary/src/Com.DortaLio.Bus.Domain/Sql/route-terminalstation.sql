@@ -1,0 +1,2 @@
+select t.*, route_id as RouteId
+from rpt_route_terminal t
