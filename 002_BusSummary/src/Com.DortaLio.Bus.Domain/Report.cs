@@ -51,17 +51,20 @@ namespace Com.DortaLio.Bus.Domain
                 connection.Open();
                 using (var reader = command.ExecuteReader())
                 {
+                    // 列名与属性名相同（不分大小写）的列填入该属性
+                    var properties = Enumerable.Range(0, reader.FieldCount)
+                        .Select(i => typeof(T).GetProperties().FirstOrDefault(p => p.CanWrite
+                            && string.Equals(p.Name, reader.GetName(i), StringComparison.OrdinalIgnoreCase)))
+                        .ToArray();
                     while (reader.Read())
                     {
                         var row = new T();
-                        for (int i = 0; i < reader.FieldCount; i++)
+                        for (int i = 0; i < properties.Length; i++)
                         {
-                            var property = typeof(T).GetProperties().FirstOrDefault(p => p.CanWrite
-                                && string.Equals(p.Name, reader.GetName(i), StringComparison.OrdinalIgnoreCase));
-                            if (property == null || reader.IsDBNull(i)) continue;
-                            var type = Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;
+                            if (properties[i] == null || reader.IsDBNull(i)) continue;
+                            var type = Nullable.GetUnderlyingType(properties[i].PropertyType) ?? properties[i].PropertyType;
                             var value = reader.GetValue(i);
-                            property.SetValue(row, type == typeof(string) ? value.ToString() : Convert.ChangeType(value, type, CultureInfo.InvariantCulture));
+                            properties[i].SetValue(row, type == typeof(string) ? value.ToString() : Convert.ChangeType(value, type, CultureInfo.InvariantCulture));
                         }
                         list.Add(row);
                     }
