@@ -56,6 +56,17 @@ namespace Com.DortaLio.Bus.Models
         }
 
         /// <summary>
+        /// 求平均
+        /// </summary>
+        /// <param name="group"></param>
+        /// <param name="selector"></param>
+        /// <returns></returns>
+        public static decimal? ToAvg<T>(this List<T> group, Func<T, decimal?> selector) where T : CIAModel
+        {
+            return group.Count <= 0 ? new decimal?() : group.Average(selector);
+        }
+
+        /// <summary>
         /// 公交数据转换成基础设施条目
         /// </summary>
         /// <param name="list"></param>
@@ -102,10 +113,10 @@ namespace Com.DortaLio.Bus.Models
             wy.Details.Add("实际营运车辆数", CreateItemDetail("实际营运车辆数", lc.ToSum(i => i.ACTUAL_OP_QTY), lx.ToSum(i => i.ACTUAL_OP_QTY), "辆", "{0:N0}"));
             wy.Details.Add("可营运车辆数", CreateItemDetail("可营运车辆数", lc.ToSum(i => i.OP_QTY), lx.ToSum(i => i.OP_QTY), "", "{0:N0}"));
             wy.Details.Add("车辆标台", CreateItemDetail("车辆标台", lc.ToSum(i => i.STANDARD_QTY), lx.ToSum(i => i.STANDARD_QTY), "", "{0:N2}"));
-            wy.Details.Add("空调车比例", CreateItemDetail("空调车比例", lc.ToSum(i => i.AIR_COND_SCALE), lx.ToSum(i => i.AIR_COND_SCALE), "%", "{0:F2}"));
-            wy.Details.Add("车辆投入数量利用率", CreateItemDetail("车辆投入数量利用率", lc.ToSum(i => i.INVEST_QTY_UTIL_RATIO), lx.ToSum(i => i.INVEST_QTY_UTIL_RATIO), "%", "{0:F2}"));
-            wy.Details.Add("车辆投入里程利用率", CreateItemDetail("车辆投入里程利用率", lc.ToSum(i => i.INVEST_MIL_UTIL_RATIO), lx.ToSum(i => i.INVEST_MIL_UTIL_RATIO), "%", "{0:F2}"));
-            wy.Details.Add("车辆投入时间利用率", CreateItemDetail("车辆投入时间利用率", lc.ToSum(i => i.INVEST_TIME_UTIL_RATIO), lx.ToSum(i => i.INVEST_TIME_UTIL_RATIO), "%", "{0:F2}"));
+            wy.Details.Add("空调车比例", CreateItemDetail("空调车比例", lc.ToAvg(i => i.AIR_COND_SCALE), lx.ToAvg(i => i.AIR_COND_SCALE), "%", "{0:F2}"));
+            wy.Details.Add("车辆投入数量利用率", CreateItemDetail("车辆投入数量利用率", lc.ToAvg(i => i.INVEST_QTY_UTIL_RATIO), lx.ToAvg(i => i.INVEST_QTY_UTIL_RATIO), "%", "{0:F2}"));
+            wy.Details.Add("车辆投入里程利用率", CreateItemDetail("车辆投入里程利用率", lc.ToAvg(i => i.INVEST_MIL_UTIL_RATIO), lx.ToAvg(i => i.INVEST_MIL_UTIL_RATIO), "%", "{0:F2}"));
+            wy.Details.Add("车辆投入时间利用率", CreateItemDetail("车辆投入时间利用率", lc.ToAvg(i => i.INVEST_TIME_UTIL_RATIO), lx.ToAvg(i => i.INVEST_TIME_UTIL_RATIO), "%", "{0:F2}"));
             return wy;
         }
 
@@ -125,10 +136,10 @@ namespace Com.DortaLio.Bus.Models
             if (lx.Count == 0) lx = lc;
 
             var wy = new CIAItem() { Title = "服务质量", Date = date.ToString("yyyy-MM") };
-            wy.Details.Add("首末班准点率", CreateItemDetail("首末班准点率", lc.ToSum(i => i.FIRST_LAST_PUNCT_RATE), lx.ToSum(i => i.FIRST_LAST_PUNCT_RATE), "%", "{0:F2}"));
-            wy.Details.Add("车次准点率", CreateItemDetail("车次准点率", lc.ToSum(i => i.TRAIN_PUNCT_RATE), lx.ToSum(i => i.TRAIN_PUNCT_RATE), "%", "{0:F2}"));
-            wy.Details.Add("班次兑现率", CreateItemDetail("班次兑现率", lc.ToSum(i => i.SHIFT_FULFILLED_RATE), lx.ToSum(i => i.SHIFT_FULFILLED_RATE), "%", "{0:F2}"));
-            wy.Details.Add("发车间隔兑现率", CreateItemDetail("发车间隔兑现率", lc.ToSum(i => i.DEPA_INTE_FULFILLED_RATE), lx.ToSum(i => i.DEPA_INTE_FULFILLED_RATE), "%", "{0:F2}"));
+            wy.Details.Add("首末班准点率", CreateItemDetail("首末班准点率", lc.ToAvg(i => i.FIRST_LAST_PUNCT_RATE), lx.ToAvg(i => i.FIRST_LAST_PUNCT_RATE), "%", "{0:F2}"));
+            wy.Details.Add("车次准点率", CreateItemDetail("车次准点率", lc.ToAvg(i => i.TRAIN_PUNCT_RATE), lx.ToAvg(i => i.TRAIN_PUNCT_RATE), "%", "{0:F2}"));
+            wy.Details.Add("班次兑现率", CreateItemDetail("班次兑现率", lc.ToAvg(i => i.SHIFT_FULFILLED_RATE), lx.ToAvg(i => i.SHIFT_FULFILLED_RATE), "%", "{0:F2}"));
+            wy.Details.Add("发车间隔兑现率", CreateItemDetail("发车间隔兑现率", lc.ToAvg(i => i.DEPA_INTE_FULFILLED_RATE), lx.ToAvg(i => i.DEPA_INTE_FULFILLED_RATE), "%", "{0:F2}"));
             return wy;
         }
 
@@ -174,8 +185,8 @@ namespace Com.DortaLio.Bus.Models
             wy.Details.Add("IC卡收入", CreateItemDetail("IC卡收入", lc.ToSum(i => i.IC_INCOME), lx.ToSum(i => i.IC_INCOME), "", "{0:N2}"));
             wy.Details.Add("营运收入", CreateItemDetail("营运收入", lc.ToSum(i => i.OP_INCOME), lx.ToSum(i => i.OP_INCOME), "", "{0:N2}"));
             wy.Details.Add("优惠金额", CreateItemDetail("优惠金额", lc.ToSum(i => i.DIS_AMOUNT), lx.ToSum(i => i.DIS_AMOUNT), "", "{0:N2}"));
-            wy.Details.Add("千车公里收入", CreateItemDetail("千车公里收入", lc.ToSum(i => i.THS_INCOME), lx.ToSum(i => i.THS_INCOME), "", "{0:N2}"));
-            wy.Details.Add("单车评价收入", CreateItemDetail("单车评价收入", lc.ToSum(i => i.SGL_AVG_INCOME), lx.ToSum(i => i.SGL_AVG_INCOME), "", "{0:N2}"));
+            wy.Details.Add("千车公里收入", CreateItemDetail("千车公里收入", lc.ToAvg(i => i.THS_INCOME), lx.ToAvg(i => i.THS_INCOME), "", "{0:N2}"));
+            wy.Details.Add("单车评价收入", CreateItemDetail("单车评价收入", lc.ToAvg(i => i.SGL_AVG_INCOME), lx.ToAvg(i => i.SGL_AVG_INCOME), "", "{0:N2}"));
             return wy;
         }
 
@@ -200,8 +211,8 @@ namespace Com.DortaLio.Bus.Models
             wy.Details.Add("刷卡人次", CreateItemDetail("刷卡人次", lc.ToSum(i => i.IC_PT), lx.ToSum(i => i.IC_PT), "", "{0:N0}"));
             wy.Details.Add("客流人次", CreateItemDetail("客流人次", lc.ToSum(i => i.PSG_FLOW_PT), lx.ToSum(i => i.PSG_FLOW_PT), "", "{0:N0}"));
             wy.Details.Add("优惠人次", CreateItemDetail("优惠人次", lc.ToSum(i => i.DIS_PT), lx.ToSum(i => i.DIS_PT), "", "{0:N0}"));
-            wy.Details.Add("千车公里客运量", CreateItemDetail("千车公里客运量", lc.ToSum(i => i.THS_TRFC_VOLUME), lx.ToSum(i => i.THS_TRFC_VOLUME), "", "{0:N2}"));
-            wy.Details.Add("单车平均客运量", CreateItemDetail("单车平均客运量", lc.ToSum(i => i.SGL_AVG_TRFC_VOLUME), lx.ToSum(i => i.SGL_AVG_TRFC_VOLUME), "", "{0:N0}"));
+            wy.Details.Add("千车公里客运量", CreateItemDetail("千车公里客运量", lc.ToAvg(i => i.THS_TRFC_VOLUME), lx.ToAvg(i => i.THS_TRFC_VOLUME), "", "{0:N2}"));
+            wy.Details.Add("单车平均客运量", CreateItemDetail("单车平均客运量", lc.ToAvg(i => i.SGL_AVG_TRFC_VOLUME), lx.ToAvg(i => i.SGL_AVG_TRFC_VOLUME), "", "{0:N0}"));
             return wy;
         }
 
