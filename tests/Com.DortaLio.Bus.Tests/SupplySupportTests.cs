@@ -16,7 +16,8 @@ insert into rpt_transcapability (oper_date, area_code, org_group_id, orgname, pe
 insert into rpt_utilization (oper_date, area_code, org_group_id, parentorgname, servingbuscount, allbuscount) values
  ('2026-11-02', 'A1', 'G1', 'One', 8, 10), ('2026-11-01', 'A1', 'G1', 'One', 9, 10), ('2026-11-03', 'A1', 'G1', 'One', 1, 10);
 insert into rpt_routeinvest (yearmonth, area_code, org_group_id, orggroup, routecount, routemiles, schedulerates) values
- ('202611', 'A1', 'G1', 'One', 12, 120, 0.9), ('202610', 'A1', 'G1', 'One', 10, 100, 0.8), ('202611', 'A1', 'G2', 'Two', 5, 50, 0.7);
+ ('202611', 'A1', 'G1', 'One', 12, 120, 0.9), ('202610', 'A1', 'G1', 'One', 10, 100, 0.8), ('202611', 'A1', 'G2', 'Two', 5, 50, 0.7),
+ ('202611', 'A2', 'G1', 'One', 3, 30, 0.5);
 insert into rpt_caranalyze (yearmonth, area_code, org_group_id, parentorgname, owncount) values
  ('202611', 'A1', 'G1', 'One', 30), ('202611', 'A2', 'G2', 'Two', 40), ('202610', 'A1', 'G1', 'One', 29);
 insert into rpt_capaanalyze (oper_date, time_section, route_id, opercap, passflow) values
@@ -46,7 +47,7 @@ insert into rpt_capaanalyze (oper_date, time_section, route_id, opercap, passflo
         }
 
         [Fact]
-        public void RouteAnalyze_sets_the_month_against_the_month_before_and_answers_null_without_a_month()
+        public void RouteAnalyze_sets_the_month_against_the_month_before_once_a_group_and_answers_without_a_month()
         {
             var rows = Db.Json(new SupplySupportController().RouteAnalyze("A1", null, new DateTime(2026, 11, 1)));
             Assert.Equal(2, rows.Length);
@@ -55,7 +56,14 @@ insert into rpt_capaanalyze (oper_date, time_section, route_id, opercap, passflo
             Assert.Equal(0.8m, rows[0]["PreRouteRates"]);
             Assert.Equal(0, rows[1]["PreRouteCount"]);
 
-            Assert.Null(new SupplySupportController().RouteAnalyze("A1", null, null).Data);
+            rows = Db.Json(new SupplySupportController().RouteAnalyze("", null, new DateTime(2026, 11, 1)));
+            Assert.Equal(2, rows.Length);
+            Assert.Equal(15, rows[0]["CurrRouteCount"]);
+
+            rows = Db.Json(new SupplySupportController().RouteAnalyze("A1", null, null));
+            Assert.Equal(2, rows.Length);
+            Assert.Null(rows[0]["YearMonth"]);
+            Assert.Equal(22, rows[0]["CurrRouteCount"]);
         }
 
         [Fact]

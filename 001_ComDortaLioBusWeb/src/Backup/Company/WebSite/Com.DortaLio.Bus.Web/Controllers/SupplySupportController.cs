@@ -99,13 +99,13 @@ namespace Com.DortaLio.Bus.Web.Controllers {
                 var list = report.Query().OrderBy(t => t.YearMonth).ThenBy(t => t.OrgGroup).ToList();
                 var list1 = report1.Query().OrderBy(t => t.YearMonth).ThenBy(t => t.OrgGroup).ToList();
 
-                var orgNameList = list.Select(m => m.OrgGroup).ToList();
+                var orgNameList = list.Select(m => m.OrgGroup).Distinct().ToList();
 
                 var myList = new List<RouteInvestAnalyzeModel>();
                 foreach(var strOrg in orgNameList) {
                     var itemData = new RouteInvestAnalyzeModel {
                         OrgGroup = strOrg,
-                        YearMonth = queryMonth.Value.ToString("yyyyMM"),
+                        YearMonth = queryMonth?.ToString("yyyyMM"),
                         CurrRouteCount = list.Where(m => m.OrgGroup == strOrg).Sum(o => o.RouteCount),
                         CurrRouteMiles = list.Where(m => m.OrgGroup == strOrg).Sum(o => o.RouteMiles),
                         CurrRouteRates = list.Where(m => m.OrgGroup == strOrg).Sum(o => o.ScheduleRates),
