@@ -81,16 +81,16 @@ namespace Com.DortaLio.Bus.Models
             //如果实际统计表没有数据，则取计划统计表数据
             if (lx.Count == 0) lx = lc;
 
-            var wy = new CIAItem() { Title = "公交设施", Date = date.ToString("yyyy-MM") };
-            wy.Details.Add("线路条数", CreateItemDetail("线路条数", lc.ToSum(i => i.ROUTE_COUNT), lx.ToSum(i => i.ROUTE_COUNT), "条", "{0:N0}"));
-            wy.Details.Add("线路长度", CreateItemDetail("线路长度", lc.ToSum(i => i.ROUTE_LENGTH), lx.ToSum(i => i.ROUTE_LENGTH), "公里", "{0:N2}"));
-            wy.Details.Add("站场数量", CreateItemDetail("站场数量", lc.ToSum(i => i.SITE_COUNT), lx.ToSum(i => i.SITE_COUNT), "个", "{0:N0}"));
-            wy.Details.Add("站点数量", CreateItemDetail("站点数量", lc.ToSum(i => i.STATION_COUNT), lx.ToSum(i => i.STATION_COUNT), "个", "{0:N0}"));
-            wy.Details.Add("从业人员数量", CreateItemDetail("从业人员数量", lc.ToSum(i => i.EMP_COUNT), lx.ToSum(i => i.EMP_COUNT), "人次", "{0:N0}"));
-            wy.Details.Add("司机数量", CreateItemDetail("司机数量", lc.ToSum(i => i.DRIVER_COUNT), lx.ToSum(i => i.DRIVER_COUNT), "人次", "{0:N0}"));
-            wy.Details.Add("含子线条数", CreateItemDetail("含子线条数", lc.ToSum(i => i.SUBROUTE_COUNT), lx.ToSum(i => i.SUBROUTE_COUNT), "条", "{0:N0}"));
+            var item = new CIAItem() { Title = "公交设施", Date = date.ToString("yyyy-MM") };
+            item.Details.Add("线路条数", CreateItemDetail("线路条数", lc.ToSum(i => i.ROUTE_COUNT), lx.ToSum(i => i.ROUTE_COUNT), "条", "{0:N0}"));
+            item.Details.Add("线路长度", CreateItemDetail("线路长度", lc.ToSum(i => i.ROUTE_LENGTH), lx.ToSum(i => i.ROUTE_LENGTH), "公里", "{0:N2}"));
+            item.Details.Add("站场数量", CreateItemDetail("站场数量", lc.ToSum(i => i.SITE_COUNT), lx.ToSum(i => i.SITE_COUNT), "个", "{0:N0}"));
+            item.Details.Add("站点数量", CreateItemDetail("站点数量", lc.ToSum(i => i.STATION_COUNT), lx.ToSum(i => i.STATION_COUNT), "个", "{0:N0}"));
+            item.Details.Add("从业人员数量", CreateItemDetail("从业人员数量", lc.ToSum(i => i.EMP_COUNT), lx.ToSum(i => i.EMP_COUNT), "人次", "{0:N0}"));
+            item.Details.Add("司机数量", CreateItemDetail("司机数量", lc.ToSum(i => i.DRIVER_COUNT), lx.ToSum(i => i.DRIVER_COUNT), "人次", "{0:N0}"));
+            item.Details.Add("含子线条数", CreateItemDetail("含子线条数", lc.ToSum(i => i.SUBROUTE_COUNT), lx.ToSum(i => i.SUBROUTE_COUNT), "条", "{0:N0}"));
 
-            return wy;
+            return item;
         }
 
         /// <summary>
@@ -108,16 +108,16 @@ namespace Com.DortaLio.Bus.Models
             //如果实际统计表没有数据，则取计划统计表数据
             if (lx.Count == 0) lx = lc;
 
-            var wy = new CIAItem() { Title = "车辆投入", Date = date.ToString("yyyy-MM") };
-            wy.Details.Add("车辆保有量", CreateItemDetail("车辆保有量", lc.ToSum(i => i.OWNED_QTY), lx.ToSum(i => i.OWNED_QTY), "辆", "{0:N0}"));
-            wy.Details.Add("实际营运车辆数", CreateItemDetail("实际营运车辆数", lc.ToSum(i => i.ACTUAL_OP_QTY), lx.ToSum(i => i.ACTUAL_OP_QTY), "辆", "{0:N0}"));
-            wy.Details.Add("可营运车辆数", CreateItemDetail("可营运车辆数", lc.ToSum(i => i.OP_QTY), lx.ToSum(i => i.OP_QTY), "", "{0:N0}"));
-            wy.Details.Add("车辆标台", CreateItemDetail("车辆标台", lc.ToSum(i => i.STANDARD_QTY), lx.ToSum(i => i.STANDARD_QTY), "", "{0:N2}"));
-            wy.Details.Add("空调车比例", CreateItemDetail("空调车比例", lc.ToAvg(i => i.AIR_COND_SCALE), lx.ToAvg(i => i.AIR_COND_SCALE), "%", "{0:F2}"));
-            wy.Details.Add("车辆投入数量利用率", CreateItemDetail("车辆投入数量利用率", lc.ToAvg(i => i.INVEST_QTY_UTIL_RATIO), lx.ToAvg(i => i.INVEST_QTY_UTIL_RATIO), "%", "{0:F2}"));
-            wy.Details.Add("车辆投入里程利用率", CreateItemDetail("车辆投入里程利用率", lc.ToAvg(i => i.INVEST_MIL_UTIL_RATIO), lx.ToAvg(i => i.INVEST_MIL_UTIL_RATIO), "%", "{0:F2}"));
-            wy.Details.Add("车辆投入时间利用率", CreateItemDetail("车辆投入时间利用率", lc.ToAvg(i => i.INVEST_TIME_UTIL_RATIO), lx.ToAvg(i => i.INVEST_TIME_UTIL_RATIO), "%", "{0:F2}"));
-            return wy;
+            var item = new CIAItem() { Title = "车辆投入", Date = date.ToString("yyyy-MM") };
+            item.Details.Add("车辆保有量", CreateItemDetail("车辆保有量", lc.ToSum(i => i.OWNED_QTY), lx.ToSum(i => i.OWNED_QTY), "辆", "{0:N0}"));
+            item.Details.Add("实际营运车辆数", CreateItemDetail("实际营运车辆数", lc.ToSum(i => i.ACTUAL_OP_QTY), lx.ToSum(i => i.ACTUAL_OP_QTY), "辆", "{0:N0}"));
+            item.Details.Add("可营运车辆数", CreateItemDetail("可营运车辆数", lc.ToSum(i => i.OP_QTY), lx.ToSum(i => i.OP_QTY), "", "{0:N0}"));
+            item.Details.Add("车辆标台", CreateItemDetail("车辆标台", lc.ToSum(i => i.STANDARD_QTY), lx.ToSum(i => i.STANDARD_QTY), "", "{0:N2}"));
+            item.Details.Add("空调车比例", CreateItemDetail("空调车比例", lc.ToAvg(i => i.AIR_COND_SCALE), lx.ToAvg(i => i.AIR_COND_SCALE), "%", "{0:F2}"));
+            item.Details.Add("车辆投入数量利用率", CreateItemDetail("车辆投入数量利用率", lc.ToAvg(i => i.INVEST_QTY_UTIL_RATIO), lx.ToAvg(i => i.INVEST_QTY_UTIL_RATIO), "%", "{0:F2}"));
+            item.Details.Add("车辆投入里程利用率", CreateItemDetail("车辆投入里程利用率", lc.ToAvg(i => i.INVEST_MIL_UTIL_RATIO), lx.ToAvg(i => i.INVEST_MIL_UTIL_RATIO), "%", "{0:F2}"));
+            item.Details.Add("车辆投入时间利用率", CreateItemDetail("车辆投入时间利用率", lc.ToAvg(i => i.INVEST_TIME_UTIL_RATIO), lx.ToAvg(i => i.INVEST_TIME_UTIL_RATIO), "%", "{0:F2}"));
+            return item;
         }
 
         /// <summary>
@@ -135,12 +135,12 @@ namespace Com.DortaLio.Bus.Models
             //如果实际统计表没有数据，则取计划统计表数据
             if (lx.Count == 0) lx = lc;
 
-            var wy = new CIAItem() { Title = "服务质量", Date = date.ToString("yyyy-MM") };
-            wy.Details.Add("首末班准点率", CreateItemDetail("首末班准点率", lc.ToAvg(i => i.FIRST_LAST_PUNCT_RATE), lx.ToAvg(i => i.FIRST_LAST_PUNCT_RATE), "%", "{0:F2}"));
-            wy.Details.Add("车次准点率", CreateItemDetail("车次准点率", lc.ToAvg(i => i.TRAIN_PUNCT_RATE), lx.ToAvg(i => i.TRAIN_PUNCT_RATE), "%", "{0:F2}"));
-            wy.Details.Add("班次兑现率", CreateItemDetail("班次兑现率", lc.ToAvg(i => i.SHIFT_FULFILLED_RATE), lx.ToAvg(i => i.SHIFT_FULFILLED_RATE), "%", "{0:F2}"));
-            wy.Details.Add("发车间隔兑现率", CreateItemDetail("发车间隔兑现率", lc.ToAvg(i => i.DEPA_INTE_FULFILLED_RATE), lx.ToAvg(i => i.DEPA_INTE_FULFILLED_RATE), "%", "{0:F2}"));
-            return wy;
+            var item = new CIAItem() { Title = "服务质量", Date = date.ToString("yyyy-MM") };
+            item.Details.Add("首末班准点率", CreateItemDetail("首末班准点率", lc.ToAvg(i => i.FIRST_LAST_PUNCT_RATE), lx.ToAvg(i => i.FIRST_LAST_PUNCT_RATE), "%", "{0:F2}"));
+            item.Details.Add("车次准点率", CreateItemDetail("车次准点率", lc.ToAvg(i => i.TRAIN_PUNCT_RATE), lx.ToAvg(i => i.TRAIN_PUNCT_RATE), "%", "{0:F2}"));
+            item.Details.Add("班次兑现率", CreateItemDetail("班次兑现率", lc.ToAvg(i => i.SHIFT_FULFILLED_RATE), lx.ToAvg(i => i.SHIFT_FULFILLED_RATE), "%", "{0:F2}"));
+            item.Details.Add("发车间隔兑现率", CreateItemDetail("发车间隔兑现率", lc.ToAvg(i => i.DEPA_INTE_FULFILLED_RATE), lx.ToAvg(i => i.DEPA_INTE_FULFILLED_RATE), "%", "{0:F2}"));
+            return item;
         }
 
         /// <summary>
@@ -158,11 +158,11 @@ namespace Com.DortaLio.Bus.Models
             //如果实际统计表没有数据，则取计划统计表数据
             if (lx.Count == 0) lx = lc;
 
-            var wy = new CIAItem() { Title = "运能投入", Date = date.ToString("yyyy-MM-dd") };
-            wy.Details.Add("发车班次", CreateItemDetail("发车班次", lc.ToSum(i => i.DEPA_FREQ), lx.ToSum(i => i.DEPA_FREQ), "班次", "{0:N0}"));
-            wy.Details.Add("运营里程", CreateItemDetail("运营里程", lc.ToSum(i => i.OP_MIL), lx.ToSum(i => i.OP_MIL), "公里", "{0:N2}"));
-            wy.Details.Add("运营时间", CreateItemDetail("运营时间", lc.ToSum(i => i.OP_HOURS), lx.ToSum(i => i.OP_HOURS), "小时", "{0:N2}"));
-            return wy;
+            var item = new CIAItem() { Title = "运能投入", Date = date.ToString("yyyy-MM-dd") };
+            item.Details.Add("发车班次", CreateItemDetail("发车班次", lc.ToSum(i => i.DEPA_FREQ), lx.ToSum(i => i.DEPA_FREQ), "班次", "{0:N0}"));
+            item.Details.Add("运营里程", CreateItemDetail("运营里程", lc.ToSum(i => i.OP_MIL), lx.ToSum(i => i.OP_MIL), "公里", "{0:N2}"));
+            item.Details.Add("运营时间", CreateItemDetail("运营时间", lc.ToSum(i => i.OP_HOURS), lx.ToSum(i => i.OP_HOURS), "小时", "{0:N2}"));
+            return item;
         }
 
         /// <summary>
@@ -180,14 +180,14 @@ namespace Com.DortaLio.Bus.Models
             //如果实际统计表没有数据，则取计划统计表数据
             if (lx.Count == 0) lx = lc;
 
-            var wy = new CIAItem() { Title = "公交收入", Date = date.ToString("yyyy-MM-dd") };
-            wy.Details.Add("投币收入", CreateItemDetail("投币收入", lc.ToSum(i => i.COIN_INCOME), lx.ToSum(i => i.COIN_INCOME), "", "{0:N2}"));
-            wy.Details.Add("IC卡收入", CreateItemDetail("IC卡收入", lc.ToSum(i => i.IC_INCOME), lx.ToSum(i => i.IC_INCOME), "", "{0:N2}"));
-            wy.Details.Add("营运收入", CreateItemDetail("营运收入", lc.ToSum(i => i.OP_INCOME), lx.ToSum(i => i.OP_INCOME), "", "{0:N2}"));
-            wy.Details.Add("优惠金额", CreateItemDetail("优惠金额", lc.ToSum(i => i.DIS_AMOUNT), lx.ToSum(i => i.DIS_AMOUNT), "", "{0:N2}"));
-            wy.Details.Add("千车公里收入", CreateItemDetail("千车公里收入", lc.ToAvg(i => i.THS_INCOME), lx.ToAvg(i => i.THS_INCOME), "", "{0:N2}"));
-            wy.Details.Add("单车评价收入", CreateItemDetail("单车评价收入", lc.ToAvg(i => i.SGL_AVG_INCOME), lx.ToAvg(i => i.SGL_AVG_INCOME), "", "{0:N2}"));
-            return wy;
+            var item = new CIAItem() { Title = "公交收入", Date = date.ToString("yyyy-MM-dd") };
+            item.Details.Add("投币收入", CreateItemDetail("投币收入", lc.ToSum(i => i.COIN_INCOME), lx.ToSum(i => i.COIN_INCOME), "", "{0:N2}"));
+            item.Details.Add("IC卡收入", CreateItemDetail("IC卡收入", lc.ToSum(i => i.IC_INCOME), lx.ToSum(i => i.IC_INCOME), "", "{0:N2}"));
+            item.Details.Add("营运收入", CreateItemDetail("营运收入", lc.ToSum(i => i.OP_INCOME), lx.ToSum(i => i.OP_INCOME), "", "{0:N2}"));
+            item.Details.Add("优惠金额", CreateItemDetail("优惠金额", lc.ToSum(i => i.DIS_AMOUNT), lx.ToSum(i => i.DIS_AMOUNT), "", "{0:N2}"));
+            item.Details.Add("千车公里收入", CreateItemDetail("千车公里收入", lc.ToAvg(i => i.THS_INCOME), lx.ToAvg(i => i.THS_INCOME), "", "{0:N2}"));
+            item.Details.Add("单车评价收入", CreateItemDetail("单车评价收入", lc.ToAvg(i => i.SGL_AVG_INCOME), lx.ToAvg(i => i.SGL_AVG_INCOME), "", "{0:N2}"));
+            return item;
         }
 
         /// <summary>
@@ -205,15 +205,15 @@ namespace Com.DortaLio.Bus.Models
             //如果实际统计表没有数据，则取计划统计表数据
             if (lx.Count == 0) lx = lc;
 
-            var wy = new CIAItem() { Title = "客流分析", Date = date.ToString("yyyy-MM-dd")};
+            var item = new CIAItem() { Title = "客流分析", Date = date.ToString("yyyy-MM-dd")};
 
-            wy.Details.Add("投币人次", CreateItemDetail("投币人次", lc.ToSum(i => i.COIN_PT), lx.ToSum(i => i.COIN_PT), "", "{0:N0}"));
-            wy.Details.Add("刷卡人次", CreateItemDetail("刷卡人次", lc.ToSum(i => i.IC_PT), lx.ToSum(i => i.IC_PT), "", "{0:N0}"));
-            wy.Details.Add("客流人次", CreateItemDetail("客流人次", lc.ToSum(i => i.PSG_FLOW_PT), lx.ToSum(i => i.PSG_FLOW_PT), "", "{0:N0}"));
-            wy.Details.Add("优惠人次", CreateItemDetail("优惠人次", lc.ToSum(i => i.DIS_PT), lx.ToSum(i => i.DIS_PT), "", "{0:N0}"));
-            wy.Details.Add("千车公里客运量", CreateItemDetail("千车公里客运量", lc.ToAvg(i => i.THS_TRFC_VOLUME), lx.ToAvg(i => i.THS_TRFC_VOLUME), "", "{0:N2}"));
-            wy.Details.Add("单车平均客运量", CreateItemDetail("单车平均客运量", lc.ToAvg(i => i.SGL_AVG_TRFC_VOLUME), lx.ToAvg(i => i.SGL_AVG_TRFC_VOLUME), "", "{0:N0}"));
-            return wy;
+            item.Details.Add("投币人次", CreateItemDetail("投币人次", lc.ToSum(i => i.COIN_PT), lx.ToSum(i => i.COIN_PT), "", "{0:N0}"));
+            item.Details.Add("刷卡人次", CreateItemDetail("刷卡人次", lc.ToSum(i => i.IC_PT), lx.ToSum(i => i.IC_PT), "", "{0:N0}"));
+            item.Details.Add("客流人次", CreateItemDetail("客流人次", lc.ToSum(i => i.PSG_FLOW_PT), lx.ToSum(i => i.PSG_FLOW_PT), "", "{0:N0}"));
+            item.Details.Add("优惠人次", CreateItemDetail("优惠人次", lc.ToSum(i => i.DIS_PT), lx.ToSum(i => i.DIS_PT), "", "{0:N0}"));
+            item.Details.Add("千车公里客运量", CreateItemDetail("千车公里客运量", lc.ToAvg(i => i.THS_TRFC_VOLUME), lx.ToAvg(i => i.THS_TRFC_VOLUME), "", "{0:N2}"));
+            item.Details.Add("单车平均客运量", CreateItemDetail("单车平均客运量", lc.ToAvg(i => i.SGL_AVG_TRFC_VOLUME), lx.ToAvg(i => i.SGL_AVG_TRFC_VOLUME), "", "{0:N0}"));
+            return item;
         }
 
         /// <summary>

@@ -49,16 +49,12 @@ namespace Com.DortaLio.Bus.Models
             chart.xAxis = Enumerable.Range(0, (max - min).Days)
                 .Select(i => min.AddDays(i).ToString("yyyy-MM-dd")).ToList();
 
-            var grp = rows.GroupBy(e => e.ORG_GROUP);
-
-            foreach (var data in grp)
+            foreach (var group in rows.GroupBy(e => e.ORG_GROUP))
             {
-                var ro = data.Select(item => item).ToList();
-
                 chart.Series.Add(new Series
                 {
-                    name = data.Key,
-                    data = ro.GetData(chart.xAxis, ontimeSelector, totalSelector)
+                    name = group.Key,
+                    data = group.ToList().GetData(chart.xAxis, ontimeSelector, totalSelector)
                 });
             }
 
@@ -77,16 +73,12 @@ namespace Com.DortaLio.Bus.Models
             chart.xAxis = Enumerable.Range(0, (max - min).Days)
                 .Select(i => min.AddDays(i).ToString("yyyy-MM-dd")).ToList();
 
-            var grp = rows.GroupBy(e => e.AREA_CODE);
-
-            foreach (var data in grp)
+            foreach (var group in rows.GroupBy(e => e.AREA_CODE))
             {
-                var ro = data.Select(item => item).ToList();
-
                 chart.Series.Add(new Series
                 {
-                    name = data.Key,
-                    data = ro.GetData(chart.xAxis, ontimeSelector, totalSelector)
+                    name = group.Key,
+                    data = group.ToList().GetData(chart.xAxis, ontimeSelector, totalSelector)
                 });
             }
 

@@ -48,7 +48,7 @@ namespace Com.DortaLio.Bus.Models
                             row => row.LRUN_ONTIME_COUNT,
                             row => row.LAST_RUN_COUNT);
                     default:
-                        return new LineChart("首末班准点率"); ;
+                        return new LineChart("首末班准点率");
                 }
             }
         }

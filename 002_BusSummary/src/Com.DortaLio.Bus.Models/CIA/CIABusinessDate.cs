@@ -4,7 +4,7 @@ using System.Runtime.Serialization;
 
 namespace Com.DortaLio.Bus.Models
 {
-    [DataContract(Name = "CIAABusinessDate")]
+    [DataContract(Name = "CIABusinessDate")]
     public class CIABusinessDate: Model
     {
         [DataMember]

@@ -40,12 +40,11 @@ namespace Com.DortaLio.Bus.Models
             var groups = rows.GroupBy(e => e.ROUTE_NAME);
             foreach (var group in groups)
             {
-                var itemRows = group.Select(item => item).ToList();
                 chart.Series.Add(
                     new Series()
                     {
                         name = group.Key,
-                        data = GetData(itemRows, chart.xAxis, selector)
+                        data = GetData(group.ToList(), chart.xAxis, selector)
                     });
             }
             return chart;

@@ -58,7 +58,7 @@ namespace Com.DortaLio.Bus.Models
     }
 
 
-    [DataContract(Name = "Pulresrtaa")]
+    [DataContract(Name = "Splysecu")]
     public class SplysecuNetInvestModel : Model
     {
         [DataMember]

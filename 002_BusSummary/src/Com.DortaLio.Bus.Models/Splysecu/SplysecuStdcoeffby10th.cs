@@ -22,7 +22,7 @@ namespace Com.DortaLio.Bus.Models
         }
     }
 
-    [DataContract(Name = "Pulresrtaa")]
+    [DataContract(Name = "Splysecu")]
     public class SplysecuStdcoeffby10thModel : Model
     {
         [DataMember]
