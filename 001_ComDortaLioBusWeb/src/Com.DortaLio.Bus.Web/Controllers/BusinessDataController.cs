@@ -56,8 +56,8 @@ namespace Com.DortaLio.Bus.Web.Controllers
                     return Json(report.Query<Option>("option-sitetype-sitedata"));
                 case "option-year":
                     int currentYear = DateTime.Now.Year;
-                    int timeout = 10;
-                    List<Option> models = Enumerable.Range(currentYear - timeout, timeout + 1).Select(i => new Option
+                    int years = 10;
+                    List<Option> models = Enumerable.Range(currentYear - years, years + 1).Select(i => new Option
                     {
                         CodeName = i.ToString(),
                         CodeValue = i.ToString()
@@ -119,7 +119,6 @@ namespace Com.DortaLio.Bus.Web.Controllers
             report.Add(new Parameter(":p_current_page", currentPage, "", ParamType.INT));
             report.Add(new Parameter(":p_page_size", pageSize, "", ParamType.INT));
             var models = report.Query<StaffData>();
-            models = models.ToList();
             return Json(models.ToPaginable(currentPage, pageSize));
         }
         [Route("RouteData")]
@@ -139,7 +138,6 @@ namespace Com.DortaLio.Bus.Web.Controllers
             report.Add(new Parameter(":p_current_page", currentPage, "", ParamType.INT));
             report.Add(new Parameter(":p_page_size", pageSize, "", ParamType.INT));
             var models = report.Query<RouteData>();
-            models = models.ToList();
             return Json(models.ToPaginable(currentPage, pageSize));
         }
         [Route("RouteData/{routeId}/TerminalStations")]
@@ -227,7 +225,7 @@ namespace Com.DortaLio.Bus.Web.Controllers
             if (!areaCode.IsNullOrEmpty()) report.Add(new Parameter(":p_area_code", areaCode, "area_code = :p_area_code", ParamType.STRING));
             if (!organizationId.IsNullOrEmpty()) report.Add(new Parameter(":p_org_id", organizationId, "parent_org_id = :p_org_id", ParamType.STRING));
 
-            if (!routeName.IsNullOrEmpty()) report.Add(new Parameter(":p_route_name", string.Format("{0}", routeName), "route_id like :p_route_name", ParamType.STRING));
+            if (!routeName.IsNullOrEmpty()) report.Add(new Parameter(":p_route_name", routeName, "route_id like :p_route_name", ParamType.STRING));
             if (!isActive.IsNullOrEmpty()) report.Add(new Parameter(":p_is_active", isActive, "is_active = :p_is_active", ParamType.STRING));
             if (!license.IsNullOrEmpty()) report.Add(new Parameter(":p_license", string.Format("%{0}%", license), "card_id like :p_license", ParamType.STRING));
             if (!vin.IsNullOrEmpty()) report.Add(new Parameter(":p_vin", string.Format("%{0}%", vin), "bus_self_id like :p_vin", ParamType.STRING));
@@ -237,7 +235,6 @@ namespace Com.DortaLio.Bus.Web.Controllers
             report.Add(new Parameter(":p_current_page", currentPage, "", ParamType.INT));
             report.Add(new Parameter(":p_page_size", pageSize, "", ParamType.INT));
             var models = report.Query<BusInfo>();
-            models = models.ToList();
             return Json(models.ToPaginable(currentPage, pageSize));
         }
         [Route("BusData/{busId}/BusInfo")]
@@ -340,9 +337,7 @@ namespace Com.DortaLio.Bus.Web.Controllers
             report.Add(new Parameter(":p_current_page", currentPage, "", ParamType.INT));
             report.Add(new Parameter(":p_page_size", pageSize, "", ParamType.INT));
             var models = report.Query<PlanData>();
-            List<PlanData> model = models;
-            model = model.ToList();
-            return Json(model.ToPaginable(currentPage, pageSize));
+            return Json(models.ToPaginable(currentPage, pageSize));
         }
         [Route("Arrlft")]
         public JsonResult Arrlft(string areaCode, DateTime searchdate, string routename,
@@ -384,22 +379,22 @@ namespace Com.DortaLio.Bus.Web.Controllers
             report.Add(new Parameter(":p_page_size", pageSize, "", ParamType.INT));
             var models = report.Query<RouteInfo>().OrderBy(i => i.routename).ThenBy(i => i.searchdate).ToList();
             //两个方法查询的record不一致，为了得到totaldata，修改了查询方法
-            ReportRouteInfo r = new ReportRouteInfo();
+            ReportRouteInfo totalReport = new ReportRouteInfo();
           
-            if (!areaCode.IsNullOrEmpty()) r.Add(new Parameter(":p_area_code", areaCode, "AREA_CODE =:p_area_code ", ParamType.STRING));
-            if (!organizationId.IsNullOrEmpty()) r.Add(new Parameter(":p_org_id", organizationId, " ORG_GROUP_ID = :p_org_id", ParamType.STRING));
-            r.Add(new Parameter(":p_start_date", startdate, "OP_DATE>=:p_start_date", ParamType.STRING));
-            r.Add(new Parameter(":p_end_date", enddate, "OP_DATE<=:p_end_date", ParamType.STRING));
-            if (!routename.IsNullOrEmpty()) r.Add(new Parameter(":p_route_date", routename, "ROUTE_ID=:p_route_date", ParamType.STRING));
+            if (!areaCode.IsNullOrEmpty()) totalReport.Add(new Parameter(":p_area_code", areaCode, "AREA_CODE =:p_area_code ", ParamType.STRING));
+            if (!organizationId.IsNullOrEmpty()) totalReport.Add(new Parameter(":p_org_id", organizationId, " ORG_GROUP_ID = :p_org_id", ParamType.STRING));
+            totalReport.Add(new Parameter(":p_start_date", startdate, "OP_DATE>=:p_start_date", ParamType.STRING));
+            totalReport.Add(new Parameter(":p_end_date", enddate, "OP_DATE<=:p_end_date", ParamType.STRING));
+            if (!routename.IsNullOrEmpty()) totalReport.Add(new Parameter(":p_route_date", routename, "ROUTE_ID=:p_route_date", ParamType.STRING));
            
-            var allmodels = r.Query<RouteInfo>();
+            var allmodels = totalReport.Query<RouteInfo>();
             List<RouteInfo> total = new List<RouteInfo>();
-            int sub = (enddate - startdate).Days + 1;
+            int days = (enddate - startdate).Days + 1;
             RouteInfo totalData = new RouteInfo();
             totalData.TotalSumOpmile = allmodels.Sum(o => o.opmile);
-            totalData.TotalAverageOpmile = Math.Round( allmodels.Sum(o => o.opmile) / sub , 2);
+            totalData.TotalAverageOpmile = Math.Round( allmodels.Sum(o => o.opmile) / days , 2);
             totalData.TotalSumPassflows = allmodels.Sum(o => o.passflows);
-            totalData.TotalAveragePassflows = Math.Round(allmodels.Sum(o => o.passflows) / sub , 2);
+            totalData.TotalAveragePassflows = Math.Round(allmodels.Sum(o => o.passflows) / days , 2);
             total.Add(totalData);
             return Json(new { Models = models.ToPaginable(currentPage, pageSize), Total = total });
 
@@ -412,7 +407,7 @@ namespace Com.DortaLio.Bus.Web.Controllers
 
             if (!areaCode.IsNullOrEmpty()) report.Add(new Parameter(":p_area_code", areaCode, "area_code = :p_area_code", ParamType.STRING));
             if (!organizationId.IsNullOrEmpty()) report.Add(new Parameter(":p_org_id", organizationId, "org_group_id = :p_org_id", ParamType.STRING));
-            if (!routeName.IsNullOrEmpty()) report.Add(new Parameter(":p_route_name", string.Format("{0}", routeName), "route_id like :p_route_name", ParamType.STRING));
+            if (!routeName.IsNullOrEmpty()) report.Add(new Parameter(":p_route_name", routeName, "route_id like :p_route_name", ParamType.STRING));
 
             if (queryTimeFrom == null) queryTimeFrom = new DateTime(queryDate.Year, queryDate.Month, queryDate.Day, 0, 0, 0);
             else queryTimeFrom = new DateTime(queryDate.Year, queryDate.Month, queryDate.Day, queryTimeFrom.Value.Hour, queryTimeFrom.Value.Minute, queryTimeFrom.Value.Second);
@@ -430,7 +425,6 @@ namespace Com.DortaLio.Bus.Web.Controllers
             report.Add(new Parameter(":p_page_size", pageSize, "", ParamType.INT));
 
             var models = report.Query<DispatchData>().OrderBy(m => m.RouteID).ThenBy(m => m.ShiftType).ThenBy(m => m.ActualLeaveTime).ToList();
-            models = models.ToList();
             return Json(models.ToPaginable(currentPage, pageSize));
         }
         [Route("SeachStationData")]
@@ -439,10 +433,9 @@ namespace Com.DortaLio.Bus.Web.Controllers
             ReportStationData report = new ReportStationData();
             if (!string.IsNullOrEmpty(searchchar))
             {
-                report.Add(new Parameter(":searchchar", String.Format("{0}", searchchar), "STATION_NAME like :searchchar", ParamType.STRING));
+                report.Add(new Parameter(":searchchar", searchchar, "STATION_NAME like :searchchar", ParamType.STRING));
             }
             var models = report.Query<StationData>();
-            models = models.ToList();
             return Json(models);
         }
     }

@@ -123,7 +123,6 @@ namespace Com.DortaLio.Bus.Web.Controllers
                 report.Add(new Parameter(":p_workdayflag", workdayFlag, "working_day_flag = :p_workdayflag"));
             #endregion
             List<SvcqualityDepintervalModel> list = report.Query<SvcqualityDepintervalModel>();
-            List<SvcqualityDepintervalModel> listeChart = list;
             List<string> date = list.OrderBy(m => m.RunDate).Select(m => m.RunDate.ToString("yyyy-MM-dd")).Distinct().ToList();
             //chart
             SvcqualityDepintervalOutput output = new SvcqualityDepintervalOutput();
@@ -136,14 +135,12 @@ namespace Com.DortaLio.Bus.Web.Controllers
                 foreach (string xAxi in date)
                 {
                     var chartdata = list.Where(m => m.RunDate.ToString("yyyy-MM-dd") == xAxi).ToList();
-                    int data1 = chartdata.Count > 0 ? chartdata.Sum(i => i.DepIntervalFailed) : 0;
-                    int data2 = chartdata.Sum(i => i.TotalDepTimes);
-                    output.depintervalfaileds.Add(data1);
-                    output.totalDepTimes.Add(data2);
+                    output.depintervalfaileds.Add(chartdata.Count > 0 ? chartdata.Sum(i => i.DepIntervalFailed) : 0);
+                    output.totalDepTimes.Add(chartdata.Sum(i => i.TotalDepTimes));
                     output.totalFailedRoutes.Add(chartdata.Count(i => i.PassFlag != "Y"));
                 }
             }
-            return Json(new { eChartRows = listeChart, dates = date, Charts = output });
+            return Json(new { eChartRows = list, dates = date, Charts = output });
         }
 
         /// <summary>
