@@ -29,16 +29,16 @@ namespace Com.DortaLio.Bus.Web.Controllers
         public JsonResult Routecardanalyze(string areaCode, string routesend, DateTime searchdate,
             string carlength, string organizationId, int currentPage = 1, int pageSize = 10)
         {
-            ReportRoutecardanalyzeData reportcarryData = new ReportRoutecardanalyzeData();
-            if (!areaCode.IsNullOrEmpty()) reportcarryData.Add(new Parameter(":p_area_code", areaCode, "AREA_CODE =:p_area_code "));
-            if (!organizationId.IsNullOrEmpty()) reportcarryData.Add(new Parameter(":p_org_id", organizationId, " ORG_GROUP_ID = :p_org_id"));
+            ReportRoutecardanalyzeData report = new ReportRoutecardanalyzeData();
+            if (!areaCode.IsNullOrEmpty()) report.Add(new Parameter(":p_area_code", areaCode, "AREA_CODE =:p_area_code "));
+            if (!organizationId.IsNullOrEmpty()) report.Add(new Parameter(":p_org_id", organizationId, " ORG_GROUP_ID = :p_org_id"));
             searchdate = searchdate.Date;
-            reportcarryData.Add(new Parameter(":p_search_date", searchdate, "QUERY_DATE=:p_search_date"));
-            if (!routesend.IsNullOrEmpty()) reportcarryData.Add(new Parameter(":p_routesm_date", routesend, "FIRST_LAST_FLAG=:p_routesm_date"));
-            if (!carlength.IsNullOrEmpty()) reportcarryData.Add(new Parameter(":p_car_length", string.Format("%{0}%", carlength), "BUS_LENGTH like :p_car_length"));
-            reportcarryData.Add(new Parameter(":p_current_page", currentPage, "", ParamType.Paging));
-            reportcarryData.Add(new Parameter(":p_page_size", pageSize, "", ParamType.Paging));
-            var list = reportcarryData.Query<Routecardanalyzedata>();
+            report.Add(new Parameter(":p_search_date", searchdate, "QUERY_DATE=:p_search_date"));
+            if (!routesend.IsNullOrEmpty()) report.Add(new Parameter(":p_routesm_date", routesend, "FIRST_LAST_FLAG=:p_routesm_date"));
+            if (!carlength.IsNullOrEmpty()) report.Add(new Parameter(":p_car_length", string.Format("%{0}%", carlength), "BUS_LENGTH like :p_car_length"));
+            report.Add(new Parameter(":p_current_page", currentPage, "", ParamType.Paging));
+            report.Add(new Parameter(":p_page_size", pageSize, "", ParamType.Paging));
+            var list = report.Query<Routecardanalyzedata>();
             return Json(list.ToPaginable(currentPage, pageSize));
         }
         /// <summary>
@@ -53,16 +53,16 @@ namespace Com.DortaLio.Bus.Web.Controllers
         [Route("Passflow")]
         public JsonResult Passflow(string route, string station, string flag, DateTime date, string interval)
         {
-            ReportPassflow reportcarryData = new ReportPassflow();
-            reportcarryData.Add(new Parameter(":p_date", date.ToString("yyyy-MM-dd"), "t.query_date =to_date(:p_date,'yyyy-mm-dd') "));
-            if (!flag.IsNullOrEmpty()) reportcarryData.Add(new Parameter(":p_flag", flag, "t.holiday_flag =:p_flag "));
-            if (!route.IsNullOrEmpty()) reportcarryData.Add(new Parameter(":p_route", route, "t.route_id =:p_route "));
-            if (!station.IsNullOrEmpty()) reportcarryData.Add(new Parameter(":p_station", station, "t.station_name=:p_station "));
-            if (!interval.IsNullOrEmpty()) reportcarryData.Add(new Parameter(":p_interval", interval, "t.time_section =:p_interval "));
-            var list2 = new Passflow();
-            list2.Rows = reportcarryData.Query<PassflowModel>()
+            ReportPassflow report = new ReportPassflow();
+            report.Add(new Parameter(":p_date", date.ToString("yyyy-MM-dd"), "t.query_date =to_date(:p_date,'yyyy-mm-dd') "));
+            if (!flag.IsNullOrEmpty()) report.Add(new Parameter(":p_flag", flag, "t.holiday_flag =:p_flag "));
+            if (!route.IsNullOrEmpty()) report.Add(new Parameter(":p_route", route, "t.route_id =:p_route "));
+            if (!station.IsNullOrEmpty()) report.Add(new Parameter(":p_station", station, "t.station_name=:p_station "));
+            if (!interval.IsNullOrEmpty()) report.Add(new Parameter(":p_interval", interval, "t.time_section =:p_interval "));
+            var passflow = new Passflow();
+            passflow.Rows = report.Query<PassflowModel>()
                 .Select(e => e.ToRow()).ToList();
-            return Json(list2);
+            return Json(passflow);
         }
         /// <summary>
         /// 客流分析
@@ -75,18 +75,18 @@ namespace Com.DortaLio.Bus.Web.Controllers
         [Route("Saleanalyze")]
         public JsonResult Saleanalyze(string areaCode, string organizationId, DateTime startdate, DateTime enddate)
         {
-            ReportSaleanalyzeData reportcarryData = new ReportSaleanalyzeData();
-            if (!areaCode.IsNullOrEmpty()) reportcarryData.Add(new Parameter(":p_area_code", areaCode, "AREA_CODE = :p_area_code"));
-            if (!organizationId.IsNullOrEmpty()) reportcarryData.Add(new Parameter(":p_org_id", organizationId, "ORG_GROUP_ID = :p_org_id"));
+            ReportSaleanalyzeData report = new ReportSaleanalyzeData();
+            if (!areaCode.IsNullOrEmpty()) report.Add(new Parameter(":p_area_code", areaCode, "AREA_CODE = :p_area_code"));
+            if (!organizationId.IsNullOrEmpty()) report.Add(new Parameter(":p_org_id", organizationId, "ORG_GROUP_ID = :p_org_id"));
             startdate = startdate.Date;
             enddate = enddate.Date;
-            reportcarryData.Add(new Parameter(":p_start_date", startdate, "QUERY_DATE >= :p_start_date"));
-            reportcarryData.Add(new Parameter(":p_end_date", enddate, "QUERY_DATE <=:p_end_date"));
-            var list = reportcarryData.Query<Saleanalyzedata>();
-            List<string> rows = list.Select(m => m.orgname).Distinct().ToList();
+            report.Add(new Parameter(":p_start_date", startdate, "QUERY_DATE >= :p_start_date"));
+            report.Add(new Parameter(":p_end_date", enddate, "QUERY_DATE <=:p_end_date"));
+            var list = report.Query<Saleanalyzedata>();
+            List<string> orgNames = list.Select(m => m.orgname).Distinct().ToList();
             List<SaleanalyzedataModel> resultlist = new List<SaleanalyzedataModel>();
             int count = (enddate - startdate).Days + 1;
-            foreach (string strOrg in rows)
+            foreach (string strOrg in orgNames)
             {
                 var rt = new SaleanalyzedataModel();
                 rt.startdate = startdate;
@@ -99,12 +99,11 @@ namespace Com.DortaLio.Bus.Web.Controllers
                 rt.notprecounts = rt.flowcounts - rt.precounts;
                 resultlist.Add(rt);
             }
-            var result = Json(new
+            return Json(new
             {
                 allList = list,
                 gridList = resultlist
             });
-            return result;
         }
     }
 }

@@ -34,20 +34,20 @@ namespace Com.DortaLio.Bus.Web.Controllers {
             var days = (eDate - sDate).Days;
             var myList = new List<TransCapabilityData>();
             foreach(var strOrg in orgNameList) {
-                var orgName = new TransCapabilityData();
-                myList.Add(orgName);
+                var orgCapability = new TransCapabilityData();
+                myList.Add(orgCapability);
                 var orgData = list.FirstOrDefault(m => m.OrgName == strOrg);
-                orgName.OrgName = strOrg;
-                orgName.PeakHour = orgData.PeakHour;
-                orgName.AreaCode = orgData.AreaCode;
-                orgName.StartDate = sDate;
-                orgName.EndDate = eDate;
-                orgName.OrgID = orgData.OrgID;
-                orgName.LoadPassengerCapability = Math.Round(list.Where(m => m.OrgName == strOrg).Sum(o => o.LoadPassengerCapability) / (days + 1), 2);
-                orgName.LoadPassengerPerBus = Math.Round(list.Where(m => m.OrgName == strOrg).Sum(o => o.LoadPassengerPerBus) / (days + 1), 2);
-                orgName.LoadPassengerPerMile = Math.Round(list.Where(m => m.OrgName == strOrg).Sum(o => o.LoadPassengerPerMile) / (days + 1), 2);
-                orgName.RunMiles = Math.Round(list.Where(m => m.OrgName == strOrg).Sum(o => o.RunMiles) / (days + 1), 2);
-                orgName.SeqCount = Math.Round(list.Where(m => m.OrgName == strOrg).Sum(o => o.SeqCount) / (days + 1), 2);
+                orgCapability.OrgName = strOrg;
+                orgCapability.PeakHour = orgData.PeakHour;
+                orgCapability.AreaCode = orgData.AreaCode;
+                orgCapability.StartDate = sDate;
+                orgCapability.EndDate = eDate;
+                orgCapability.OrgID = orgData.OrgID;
+                orgCapability.LoadPassengerCapability = Math.Round(list.Where(m => m.OrgName == strOrg).Sum(o => o.LoadPassengerCapability) / (days + 1), 2);
+                orgCapability.LoadPassengerPerBus = Math.Round(list.Where(m => m.OrgName == strOrg).Sum(o => o.LoadPassengerPerBus) / (days + 1), 2);
+                orgCapability.LoadPassengerPerMile = Math.Round(list.Where(m => m.OrgName == strOrg).Sum(o => o.LoadPassengerPerMile) / (days + 1), 2);
+                orgCapability.RunMiles = Math.Round(list.Where(m => m.OrgName == strOrg).Sum(o => o.RunMiles) / (days + 1), 2);
+                orgCapability.SeqCount = Math.Round(list.Where(m => m.OrgName == strOrg).Sum(o => o.SeqCount) / (days + 1), 2);
             }
 
             return Json(myList);
@@ -86,18 +86,18 @@ namespace Com.DortaLio.Bus.Web.Controllers {
                 report.Add(new Parameter(":p_org_id", organizationId, "ORG_GROUP_ID = :p_org_id"));
             if(queryMonth != null)
                 report.Add(new Parameter(":p_query_month", queryMonth.Value.ToString("yyyyMM"), "YEARMONTH = :p_query_month"));
-            var report1 = new ReportRouteInvestAnalyzeData();
+            var preReport = new ReportRouteInvestAnalyzeData();
             if(!areaCode.IsNullOrEmpty())
-                report1.Add(new Parameter(":p_area_code", areaCode, "AREA_CODE = :p_area_code"));
+                preReport.Add(new Parameter(":p_area_code", areaCode, "AREA_CODE = :p_area_code"));
             if(!organizationId.IsNullOrEmpty())
-                report1.Add(new Parameter(":p_org_id", organizationId, "ORG_GROUP_ID = :p_org_id"));
+                preReport.Add(new Parameter(":p_org_id", organizationId, "ORG_GROUP_ID = :p_org_id"));
             if(queryMonth != null) {
                 var before = queryMonth.Value.AddMonths(-1).ToString("yyyyMM");
-                report1.Add(new Parameter(":p_query_month", before, "YEARMONTH = :p_query_month"));
+                preReport.Add(new Parameter(":p_query_month", before, "YEARMONTH = :p_query_month"));
             }
             try {
                 var list = report.Query().OrderBy(t => t.YearMonth).ThenBy(t => t.OrgGroup).ToList();
-                var list1 = report1.Query().OrderBy(t => t.YearMonth).ThenBy(t => t.OrgGroup).ToList();
+                var preList = preReport.Query().OrderBy(t => t.YearMonth).ThenBy(t => t.OrgGroup).ToList();
 
                 var orgNameList = list.Select(m => m.OrgGroup).Distinct().ToList();
 
@@ -109,9 +109,9 @@ namespace Com.DortaLio.Bus.Web.Controllers {
                         CurrRouteCount = list.Where(m => m.OrgGroup == strOrg).Sum(o => o.RouteCount),
                         CurrRouteMiles = list.Where(m => m.OrgGroup == strOrg).Sum(o => o.RouteMiles),
                         CurrRouteRates = list.Where(m => m.OrgGroup == strOrg).Sum(o => o.ScheduleRates),
-                        PreRouteCount = list1.Where(m => m.OrgGroup == strOrg).Sum(o => o.RouteCount),
-                        PreRouteMiles = list1.Where(m => m.OrgGroup == strOrg).Sum(o => o.RouteMiles),
-                        PreRouteRates = list1.Where(m => m.OrgGroup == strOrg).Sum(o => o.ScheduleRates)
+                        PreRouteCount = preList.Where(m => m.OrgGroup == strOrg).Sum(o => o.RouteCount),
+                        PreRouteMiles = preList.Where(m => m.OrgGroup == strOrg).Sum(o => o.RouteMiles),
+                        PreRouteRates = preList.Where(m => m.OrgGroup == strOrg).Sum(o => o.ScheduleRates)
                     };
 
                     myList.Add(itemData);
