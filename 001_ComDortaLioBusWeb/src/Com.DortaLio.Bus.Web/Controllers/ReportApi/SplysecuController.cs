@@ -11,13 +11,13 @@ using System.Web.Mvc;
 namespace Com.DortaLio.Bus.Web.Controllers
 {
     /// <summary>
-    /// 供水、排水、节水中心
+    /// 供给保障报表
     /// </summary>
     [RoutePrefix("api/Splysecu")]
     public class SplysecuController : BaseController
     {
         /// <summary>
-        /// 	给水厂供水人员配备情况
+        /// 万人拥有公交标台数
         /// </summary>
         /// <param name="from"></param>
         /// <param name="to"></param>
@@ -54,7 +54,7 @@ namespace Com.DortaLio.Bus.Web.Controllers
         }
 
         /// <summary>
-        /// 	最近12个月污水系统建设情况
+        /// 最近12个月线网建设情况
         /// </summary>
         /// <param name="areacode"></param>
         /// <param name="date"></param>
