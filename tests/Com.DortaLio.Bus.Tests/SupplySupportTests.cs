@@ -26,7 +26,7 @@ insert into rpt_capaanalyze (oper_date, time_section, route_id, opercap, passflo
         }
 
         [Fact]
-        public void LoadAnalyze_averages_each_company_per_day()
+        public void LoadAnalyze_averages_each_company_per_day_from_the_first_row_without_a_start()
         {
             var rows = Db.Json(new SupplySupportController().LoadAnalyze("A1", null, new DateTime(2026, 11, 1), new DateTime(2026, 11, 2)));
             Assert.Equal(2, rows.Length);
@@ -35,6 +35,9 @@ insert into rpt_capaanalyze (oper_date, time_section, route_id, opercap, passflo
             Assert.Equal(200, rows[0]["RunMiles"]);
             Assert.Equal(true, rows[0]["PeakHour"]);
             Assert.Equal(2.5m, rows[1]["SeqCount"]);
+
+            rows = Db.Json(new SupplySupportController().LoadAnalyze("A1", null, null, new DateTime(2026, 11, 2)));
+            Assert.Equal(15, rows[0]["SeqCount"]);
         }
 
         [Fact]
@@ -47,7 +50,7 @@ insert into rpt_capaanalyze (oper_date, time_section, route_id, opercap, passflo
         }
 
         [Fact]
-        public void RouteAnalyze_sets_the_month_against_the_month_before_once_a_group_and_answers_without_a_month()
+        public void RouteAnalyze_sets_the_month_against_the_month_before_once_a_group_answers_without_a_month_and_reports_a_failure()
         {
             var rows = Db.Json(new SupplySupportController().RouteAnalyze("A1", null, new DateTime(2026, 11, 1)));
             Assert.Equal(2, rows.Length);
@@ -64,6 +67,17 @@ insert into rpt_capaanalyze (oper_date, time_section, route_id, opercap, passflo
             Assert.Equal(2, rows.Length);
             Assert.Null(rows[0]["YearMonth"]);
             Assert.Equal(22, rows[0]["CurrRouteCount"]);
+
+            Db.Exec("alter table rpt_routeinvest rename to rpt_routeinvest_gone");
+            try
+            {
+                var failed = Db.Json(new SupplySupportController().RouteAnalyze("A1", null, new DateTime(2026, 11, 1)));
+                Assert.Equal(500, failed["StatusCode"]);
+            }
+            finally
+            {
+                Db.Exec("alter table rpt_routeinvest_gone rename to rpt_routeinvest");
+            }
         }
 
         [Fact]

@@ -5,6 +5,7 @@ using Com.DortaLio.Bus.Models;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
 using System.Web;
 using System.Web.Mvc;
 
@@ -30,6 +31,8 @@ namespace Com.DortaLio.Bus.Web.Controllers {
                 report.Add(new Parameter(":p_end_date", eDate, "oper_date <= :p_end_date"));
             }
             var list = report.Query();
+            if(!startDate.HasValue && list.Any())
+                sDate = list.Min(m => m.OperatingDate);
             var orgNameList = list.Select(m => m.OrgName).Distinct().ToList();
             var days = (eDate - sDate).Days;
             var myList = new List<TransCapabilityData>();
@@ -118,9 +121,9 @@ namespace Com.DortaLio.Bus.Web.Controllers {
                 }
 
                 return Json(myList);
-            } catch(Exception) { }
-
-            return Json(null);
+            } catch(Exception ex) {
+                return CreateResponse(null, HttpStatusCode.InternalServerError, ex.Message);
+            }
         }
         #endregion
 
